@@ -153,8 +153,8 @@
             </tr>
             <tr style="font-size: 12pt">
                 <td rowspan="1" style="text-align: left;">
-                    <asp:Label ID="lbl_ComWebsite" runat="server" CssClass="dropdown" 
-                        Font-Bold="False" ForeColor="Gray"></asp:Label></td>
+                    <asp:LinkButton ID="lbl_ComWebsite" runat="server" CssClass="dropdown" 
+                        Font-Bold="False" ForeColor="Gray" OnClick="lbl_ComWebsite_Click"></asp:LinkButton></td>
             </tr>
   <tr style="font-size: 12pt">
     <td style="text-align: justify">
