@@ -58,8 +58,7 @@ public class PageTests
         var visitor = new Visitor();
         foreach (string button in new[] { "ImageButton4", "ImageButton1" })
         {
-            await visitor.Open(Page + "J1001");
-            await visitor.Click(Page + "J1001", button);
+            await visitor.Press(Page + "J1001", button);
             Assert.EndsWith("/Job/ApplyOnline.aspx?JobID=J1001&JID=J1001", visitor.Location);
         }
     }
@@ -70,8 +69,7 @@ public class PageTests
         var visitor = new Visitor();
         foreach (string button in new[] { "ImageButton4", "ImageButton1" })
         {
-            await visitor.Open(Page + "J1002");
-            Assert.Contains("window.open('https://apply.example/clerk')", await visitor.Click(Page + "J1002", button));
+            Assert.Contains("window.open('https://apply.example/clerk')", await visitor.Press(Page + "J1002", button));
         }
     }
 
@@ -88,8 +86,7 @@ public class PageTests
         await visitor.SignIn(uid);
         foreach (string button in new[] { "ImageButton4", "ImageButton1" })
         {
-            await visitor.Open(Page + "J1001&status=1");
-            Assert.Contains(message, await visitor.Click(Page + "J1001&status=1", button));
+            Assert.Contains(message, await visitor.Press(Page + "J1001&status=1", button));
         }
     }
 
@@ -100,8 +97,7 @@ public class PageTests
         await visitor.SignIn("CA07");
         foreach (string button in new[] { "ImageButton4", "ImageButton1" })
         {
-            await visitor.Open(Page + "J1001&status=1");
-            await visitor.Click(Page + "J1001&status=1", button);
+            await visitor.Press(Page + "J1001&status=1", button);
             Assert.EndsWith("/Job/JobApplyConfirm.aspx?JobID=J1001&JID=J1001&post=Senior Engineer&status=1", visitor.Location);
         }
     }
@@ -112,8 +108,7 @@ public class PageTests
         var visitor = new Visitor();
         foreach (string button in new[] { "ImageButton5", "ImageButton2" })
         {
-            await visitor.Open(Page + "J1001");
-            await visitor.Click(Page + "J1001", button);
+            await visitor.Press(Page + "J1001", button);
             Assert.EndsWith("/Job/CandidateIDExists.aspx?JobID=J1001", visitor.Location);
         }
     }
@@ -137,9 +132,8 @@ public class PageTests
         var visitor = new Visitor();
         foreach (string button in new[] { "ImageButton6", "ImageButton3" })
         {
-            await visitor.Open(Page + "J1001");
             Assert.Contains("window.open('https://www.jobsite.example/Job/forwardjob.aspx?JobID=J1001&comname=Acme Ltd&title=Domain:Engineering(Mechanical, Forging)'",
-                await visitor.Click(Page + "J1001", button));
+                await visitor.Press(Page + "J1001", button));
         }
     }
 
@@ -157,8 +151,7 @@ public class PageTests
         var visitor = new Visitor();
         foreach (string button in new[] { "ImageButton7", "ImageButton8" })
         {
-            await visitor.Open(Page + "J1001&status=1");
-            await visitor.Click(Page + "J1001&status=1", button);
+            await visitor.Press(Page + "J1001&status=1", button);
             Assert.EndsWith("/Job/SeekerAccount.aspx", visitor.Location);
         }
     }

@@ -33,5 +33,12 @@ class Visitor
         return Html = await Response.Content.ReadAsStringAsync();
     }
 
+    // Opens the page anew and clicks one of its controls.
+    public async Task<string> Press(string path, string control)
+    {
+        await Open(path);
+        return await Click(path, control);
+    }
+
     public string Location => Response.Headers.Location?.ToString();
 }

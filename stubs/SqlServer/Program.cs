@@ -56,8 +56,8 @@ class Program
                     Send(stream, reply.ToArray());
                 }
             }
-            catch (EndOfStreamException) { }
             catch (IOException) { }
+            catch (InvalidDataException e) { Console.WriteLine(e.Message); }
         }
     }
 
