@@ -125,7 +125,7 @@ class Program
         Done(w, 0xFD, 0, 0, 0);
     }
 
-    // RPC sp_executesql: the statement, its declarations, then each @parameter as NVARCHAR.
+    // RPC sp_executesql: the statement, its declarations, then each @parameter as NVARCHAR(n).
     static void Rpc(BinaryWriter w, byte[] message)
     {
         var r = new BinaryReader(new MemoryStream(message), Encoding.Unicode);
@@ -137,8 +137,7 @@ class Program
         {
             string name = Encoding.Unicode.GetString(r.ReadBytes(r.ReadByte() * 2));
             r.ReadByte();
-            if (r.ReadByte() != 0xE7) throw new InvalidDataException("only NVARCHAR parameters");
-            r.ReadUInt16();
+            if (r.ReadByte() != 0xE7 || r.ReadUInt16() == 0xFFFF) throw new InvalidDataException("only NVARCHAR(n) parameters");
             r.ReadBytes(5);
             ushort length = r.ReadUInt16();
             values.Add(new KeyValuePair<string, string>(name, length == 0xFFFF ? null : Encoding.Unicode.GetString(r.ReadBytes(length))));
