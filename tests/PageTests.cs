@@ -12,7 +12,7 @@ public class PageTests
         string html = await new Visitor().Open(Page + "J1001");
         foreach (string text in new[] {
             ">Acme Ltd</a>", "href=\"https://acme.example\"", ">J1001<", ">Mar 15 2027<", ">Senior Engineer<",
-            "Domain:Engineering(Mechanical, Forging)", ">Makers of anvils<", ">1 Anvil Road<", ">555-0100<",
+            "Domain:Engineering(Mechanical, Forging)", ">Makers of anvils &amp; hammers<", ">1 Anvil Road<", ">555-0100<",
             ">www.acme.example</a>", ">Lunch<", ">Builds anvils<", ">Welding<", ">2 Year(s) To 5 Year(s)<",
             ">Posting: Dhaka In Dhaka Division At Gulshan(City :Dhaka)<", ">From Tk30000(Monthly) To Tk50000(Monthly)<",
             ">Full Time<", ">BSc in Mechanical Engineering<" })
@@ -69,7 +69,7 @@ public class PageTests
         var visitor = new Visitor();
         foreach (string button in new[] { "ImageButton4", "ImageButton1" })
         {
-            Assert.Contains("window.open('https://apply.example/clerk')", await visitor.Press(Page + "J1002", button));
+            Assert.Contains("window.open('https://apply.example/o\\u0027neil/clerk')", await visitor.Press(Page + "J1002", button));
         }
     }
 
@@ -132,8 +132,8 @@ public class PageTests
         var visitor = new Visitor();
         foreach (string button in new[] { "ImageButton6", "ImageButton3" })
         {
-            Assert.Contains("window.open('https://www.jobsite.example/Job/forwardjob.aspx?JobID=J1001&comname=Acme Ltd&title=Domain:Engineering(Mechanical, Forging)'",
-                await visitor.Press(Page + "J1001", button));
+            Assert.Contains("window.open('https://www.jobsite.example/Job/forwardjob.aspx?JobID=J1002&comname=O%27Neil+%26+Sons&title=Domain%3aOffice'",
+                await visitor.Press(Page + "J1002", button));
         }
     }
 

@@ -204,7 +204,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 else
                 {
                     string x = ds.Tables[0].Rows[0][4].ToString().Trim();
-                    lblComDesc.Text = x;
+                    lblComDesc.Text = HttpUtility.HtmlEncode(x);
                 }
 
                 //Comany Benefit
@@ -217,7 +217,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 else
                 {
                     string x = ds.Tables[0].Rows[0][25].ToString().Trim();
-                    lblComBenefit.Text = x;
+                    lblComBenefit.Text = HttpUtility.HtmlEncode(x);
                 }
 
                 //If the Company post other details
@@ -230,7 +230,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 else
                 {
                     string x = ds.Tables[0].Rows[0][8].ToString().Trim();
-                    lblJobDesc.Text = x;
+                    lblJobDesc.Text = HttpUtility.HtmlEncode(x);
                 }
 
                 //Skill Required
@@ -242,7 +242,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 else
                 {
                     string x = ds.Tables[0].Rows[0][13].ToString();
-                    lblSkillExp.Text = x;
+                    lblSkillExp.Text = HttpUtility.HtmlEncode(x);
                 }
 
                 //Experience Required
@@ -351,7 +351,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
         }
         else
         {
-            Page.ClientScript.RegisterStartupScript(GetType(), "Open", "window.open('" + ViewState["JobApplyPath"].ToString() + "')", true);
+            Page.ClientScript.RegisterStartupScript(GetType(), "Open", "window.open('" + HttpUtility.JavaScriptStringEncode(ViewState["JobApplyPath"].ToString()) + "')", true);
         }
     }
     protected void ImageButton2_Click(object sender, ImageClickEventArgs e)
@@ -516,7 +516,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
 
     protected void ImageButton3_Click(object sender, ImageClickEventArgs e)
     {
-        this.ClientScript.RegisterStartupScript(this.GetType(), "Open()", "window.open('https://www.jobsite.example/Job/forwardjob.aspx?JobID=" + HiddenField1.Value.ToString() + "&comname=" + lblComName.Text + "&title=" + lblJobProfCatSubCat.Text + "','','menubar=no,toolbar=no,location=no,scrollbar=no,resizable=no,width=550px,height=400px');", true);
+        this.ClientScript.RegisterStartupScript(this.GetType(), "Open()", "window.open('" + HttpUtility.JavaScriptStringEncode("https://www.jobsite.example/Job/forwardjob.aspx?JobID=" + HttpUtility.UrlEncode(HiddenField1.Value.ToString()) + "&comname=" + HttpUtility.UrlEncode(lblComName.Text) + "&title=" + HttpUtility.UrlEncode(lblJobProfCatSubCat.Text)) + "','','menubar=no,toolbar=no,location=no,scrollbar=no,resizable=no,width=550px,height=400px');", true);
     }
     protected void ImageButton4_Click(object sender, ImageClickEventArgs e)
     {
@@ -533,7 +533,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
         }
         else
         {
-            Page.ClientScript.RegisterStartupScript(GetType(), "Open", "window.open('" + ViewState["JobApplyPath"].ToString() + "')", true);
+            Page.ClientScript.RegisterStartupScript(GetType(), "Open", "window.open('" + HttpUtility.JavaScriptStringEncode(ViewState["JobApplyPath"].ToString()) + "')", true);
         }
     }
     protected void ImageButton5_Click(object sender, ImageClickEventArgs e)
@@ -588,7 +588,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
     }
     protected void ImageButton6_Click(object sender, ImageClickEventArgs e)
     {
-        this.ClientScript.RegisterStartupScript(this.GetType(), "Open()", "window.open('https://www.jobsite.example/Job/forwardjob.aspx?JobID=" + HiddenField1.Value.ToString() + "&comname=" + lblComName.Text + "&title=" + lblJobProfCatSubCat.Text + "','','menubar=no,toolbar=no,location=no,scrollbar=no,resizable=no,width=550px,height=400px');", true);
+        this.ClientScript.RegisterStartupScript(this.GetType(), "Open()", "window.open('" + HttpUtility.JavaScriptStringEncode("https://www.jobsite.example/Job/forwardjob.aspx?JobID=" + HttpUtility.UrlEncode(HiddenField1.Value.ToString()) + "&comname=" + HttpUtility.UrlEncode(lblComName.Text) + "&title=" + HttpUtility.UrlEncode(lblJobProfCatSubCat.Text)) + "','','menubar=no,toolbar=no,location=no,scrollbar=no,resizable=no,width=550px,height=400px');", true);
     }
     string SelectPost()
     {
@@ -706,8 +706,8 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 }
                 finally
                 {                   
-                    con.Close();
-                    con.Dispose();
+                    con1.Close();
+                    con1.Dispose();
                 }
             }
             else
@@ -734,6 +734,6 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
     }
     protected void lbl_ComWebsite_Click(object sender, EventArgs e)
     {
-        this.ClientScript.RegisterStartupScript(this.GetType(), "Open()", "window.open('" + HiddenField2.Value + "//" + lbl_ComWebsite.Text + "','')", true);
+        this.ClientScript.RegisterStartupScript(this.GetType(), "Open()", "window.open('" + HttpUtility.JavaScriptStringEncode(HiddenField2.Value + "//" + lbl_ComWebsite.Text) + "','')", true);
     }
 }
