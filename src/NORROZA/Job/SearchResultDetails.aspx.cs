@@ -203,8 +203,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 }
                 else
                 {
-                    string x = ds.Tables[0].Rows[0][4].ToString().Trim();
-                    lblComDesc.Text = HttpUtility.HtmlEncode(x);
+                    lblComDesc.Text = HttpUtility.HtmlEncode(ds.Tables[0].Rows[0][4].ToString().Trim());
                 }
 
                 //Comany Benefit
@@ -216,8 +215,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 }
                 else
                 {
-                    string x = ds.Tables[0].Rows[0][25].ToString().Trim();
-                    lblComBenefit.Text = HttpUtility.HtmlEncode(x);
+                    lblComBenefit.Text = HttpUtility.HtmlEncode(ds.Tables[0].Rows[0][25].ToString().Trim());
                 }
 
                 //If the Company post other details
@@ -229,8 +227,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 }
                 else
                 {
-                    string x = ds.Tables[0].Rows[0][8].ToString().Trim();
-                    lblJobDesc.Text = HttpUtility.HtmlEncode(x);
+                    lblJobDesc.Text = HttpUtility.HtmlEncode(ds.Tables[0].Rows[0][8].ToString().Trim());
                 }
 
                 //Skill Required
@@ -241,8 +238,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 }
                 else
                 {
-                    string x = ds.Tables[0].Rows[0][13].ToString();
-                    lblSkillExp.Text = HttpUtility.HtmlEncode(x);
+                    lblSkillExp.Text = HttpUtility.HtmlEncode(ds.Tables[0].Rows[0][13].ToString());
                 }
 
                 //Experience Required
@@ -253,8 +249,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 }
                 else
                 {
-                    string x = ds.Tables[0].Rows[0][14].ToString() + " " + "Year(s)" + ' ' + "To" + ' ' + ds.Tables[0].Rows[0]["JobExpMax"].ToString() + ' ' + "Year(s)";
-                    lblexp.Text = x;
+                    lblexp.Text = ds.Tables[0].Rows[0][14].ToString() + " " + "Year(s)" + ' ' + "To" + ' ' + ds.Tables[0].Rows[0]["JobExpMax"].ToString() + ' ' + "Year(s)";
                 }
 
 
@@ -274,7 +269,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                     {
                         if (jPos != null && jPos != "")
                         {
-                            cid = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " In " + ds.Tables[0].Rows[0][16].ToString() + " At " + ds.Tables[0].Rows[0][17].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")"; ;
+                            cid = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " In " + ds.Tables[0].Rows[0][16].ToString() + " At " + ds.Tables[0].Rows[0][17].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")";
                         }
                     }
 
@@ -282,14 +277,14 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                     {
                         if ((jPos != null && jPos != ""))
                         {
-                            cid = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " At " + ds.Tables[0].Rows[0][17].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")"; ;
+                            cid = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " At " + ds.Tables[0].Rows[0][17].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")";
                         }
                     }
                     if (jDist != null && jDist != "")
                     {
                         if ((jPos == null || jPos == ""))
                         {
-                            cid = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " In " + ds.Tables[0].Rows[0][16].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")"; ;
+                            cid = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " In " + ds.Tables[0].Rows[0][16].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")";
                         }
 
                     }
@@ -478,8 +473,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 {
                     trans.Commit();
                     Tb1.Visible = true;
-                    string _img = str;
-                    ImgComLogo.ImageUrl = _img;
+                    ImgComLogo.ImageUrl = str;
                 }
                 else
                 {
@@ -516,7 +510,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
 
     protected void ImageButton3_Click(object sender, ImageClickEventArgs e)
     {
-        this.ClientScript.RegisterStartupScript(this.GetType(), "Open()", "window.open('" + HttpUtility.JavaScriptStringEncode("https://www.jobsite.example/Job/forwardjob.aspx?JobID=" + HttpUtility.UrlEncode(HiddenField1.Value.ToString()) + "&comname=" + HttpUtility.UrlEncode(lblComName.Text) + "&title=" + HttpUtility.UrlEncode(lblJobProfCatSubCat.Text)) + "','','menubar=no,toolbar=no,location=no,scrollbar=no,resizable=no,width=550px,height=400px');", true);
+        this.ClientScript.RegisterStartupScript(this.GetType(), "Open()", "window.open('" + HttpUtility.JavaScriptStringEncode("https://www.jobsite.example/Job/forwardjob.aspx?JobID=" + HttpUtility.UrlEncode(HiddenField1.Value) + "&comname=" + HttpUtility.UrlEncode(lblComName.Text) + "&title=" + HttpUtility.UrlEncode(lblJobProfCatSubCat.Text)) + "','','menubar=no,toolbar=no,location=no,scrollbar=no,resizable=no,width=550px,height=400px');", true);
     }
     protected void ImageButton4_Click(object sender, ImageClickEventArgs e)
     {
@@ -588,7 +582,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
     }
     protected void ImageButton6_Click(object sender, ImageClickEventArgs e)
     {
-        this.ClientScript.RegisterStartupScript(this.GetType(), "Open()", "window.open('" + HttpUtility.JavaScriptStringEncode("https://www.jobsite.example/Job/forwardjob.aspx?JobID=" + HttpUtility.UrlEncode(HiddenField1.Value.ToString()) + "&comname=" + HttpUtility.UrlEncode(lblComName.Text) + "&title=" + HttpUtility.UrlEncode(lblJobProfCatSubCat.Text)) + "','','menubar=no,toolbar=no,location=no,scrollbar=no,resizable=no,width=550px,height=400px');", true);
+        this.ClientScript.RegisterStartupScript(this.GetType(), "Open()", "window.open('" + HttpUtility.JavaScriptStringEncode("https://www.jobsite.example/Job/forwardjob.aspx?JobID=" + HttpUtility.UrlEncode(HiddenField1.Value) + "&comname=" + HttpUtility.UrlEncode(lblComName.Text) + "&title=" + HttpUtility.UrlEncode(lblJobProfCatSubCat.Text)) + "','','menubar=no,toolbar=no,location=no,scrollbar=no,resizable=no,width=550px,height=400px');", true);
     }
     string SelectPost()
     {
