@@ -66,16 +66,16 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
         try
         {
             con.Open();
-            string ss = Request.QueryString["JobID"].ToString();
+            string jobID = Request.QueryString["JobID"].ToString();
             strSelect = strSelect + " where JobID=@JobID and PaymentForJob=1 order by LastDateOfApply desc";
             SqlCommand cmd = new SqlCommand(strSelect, con);
-            cmd.Parameters.AddWithValue("@JobID", ss);
+            cmd.Parameters.AddWithValue("@JobID", jobID);
             SqlDataAdapter da = new SqlDataAdapter();
             DataSet ds = new DataSet();
             da.SelectCommand = cmd;
             da.Fill(ds, "kk");
             ViewState["DS"] = ds;
-            da.Fill(ds, x, 1, "JobDetails");
+            da.Fill(ds, startRecord, 1, "JobDetails");
             count = ds.Tables["kk"].Rows.Count;
 
             if (ds.Tables[0].Rows.Count > 0)
@@ -262,37 +262,37 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
                 }
                 else
                 {
-                    string cid = "";
-                    string jDist = ds.Tables[0].Rows[0][16].ToString();
-                    string jPos = ds.Tables[0].Rows[0][17].ToString();
-                    if (jDist != null && jDist != "")
+                    string location = "";
+                    string jState = ds.Tables[0].Rows[0][16].ToString();
+                    string jDist = ds.Tables[0].Rows[0][17].ToString();
+                    if (jState != null && jState != "")
                     {
-                        if (jPos != null && jPos != "")
+                        if (jDist != null && jDist != "")
                         {
-                            cid = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " In " + ds.Tables[0].Rows[0][16].ToString() + " At " + ds.Tables[0].Rows[0][17].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")";
+                            location = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " In " + ds.Tables[0].Rows[0][16].ToString() + " At " + ds.Tables[0].Rows[0][17].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")";
                         }
                     }
 
-                    if ((jDist == null || jDist == ""))
+                    if ((jState == null || jState == ""))
                     {
-                        if ((jPos != null && jPos != ""))
+                        if ((jDist != null && jDist != ""))
                         {
-                            cid = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " At " + ds.Tables[0].Rows[0][17].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")";
+                            location = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " At " + ds.Tables[0].Rows[0][17].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")";
                         }
                     }
-                    if (jDist != null && jDist != "")
+                    if (jState != null && jState != "")
                     {
-                        if ((jPos == null || jPos == ""))
+                        if ((jDist == null || jDist == ""))
                         {
-                            cid = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " In " + ds.Tables[0].Rows[0][16].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")";
+                            location = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + " In " + ds.Tables[0].Rows[0][16].ToString()+ "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")";
                         }
 
                     }
-                    if ((jDist == null || jDist == "") && (jPos == null || jPos == ""))
+                    if ((jState == null || jState == "") && (jDist == null || jDist == ""))
                     {
-                        cid = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")";
+                        location = "Posting: " + ds.Tables[0].Rows[0][15].ToString() + "(City :" + ds.Tables[0].Rows[0]["JobCity"].ToString()+ ")";
                     }
-                    lblLocation.Text = cid;
+                    lblLocation.Text = location;
                 }
 
                 //Salary Description
@@ -328,7 +328,7 @@ public partial class SearchResultDetails : System.Web.UI.Page, System.Web.Sessio
     }
 
 
-    static int x;
+    static int startRecord;
     static int count;
 
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
